@@ -1,0 +1,383 @@
+using System;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Java.Net;
+using Java.IO;
+using Valririx;
+using Android.Media;
+using System.Timers;
+using Org.Json;
+using Android.Content.PM;
+
+namespace WeldaRix {
+	[Activity (Label = "CustomerDisplayActivity", Theme="@style/AppBaseTheme", ScreenOrientation = ScreenOrientation.Landscape)]
+	public class CustomerDisplayActivity : BaseActivity {
+
+		LinearLayout linearLayout1;
+
+		LinearLayout linearLayout5;
+		LinearLayout linearLayout7;
+		VideoView VideoAttract;
+		TextView textView1;
+		TextView textView5;
+		TextView textView7;
+		TextView textViewPrice1;
+		TextView textViewPrice2;
+		TextView textViewOpenShiftDate;
+		TextView textViewPrice0;
+		TextView CashInputTextView;
+		TextView PriceLabelTextView;
+		TextView PriceTextView;
+
+		ServerSocket serverSocket;
+		BuildVersionCodes sdkVersion;
+
+		string VideoAttractPath;
+		string OpenShiftTimeText;
+		string themeName;
+
+		bool billEnded;
+		bool keepScrBright;
+		int ml;
+		bool music;
+
+		int prevBrightSettings;
+
+		MediaPlayer _Player;
+
+		System.Timers.Timer countDownTimer;
+
+		protected override void OnCreate (Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+
+			if (RequestWindowFeature (WindowFeatures.ActionBar))
+			{
+				ActionBar.Hide ();
+			}
+			Window.AddFlags (WindowManagerFlags.Fullscreen | WindowManagerFlags.KeepScreenOn);
+			sdkVersion = Build.VERSION.SdkInt;
+
+			if (savedInstanceState == null)
+			{
+				VideoAttractPath = Intent.Extras.GetString ("VideoAttractPath");
+				themeName = Intent.Extras.GetString ("themeName", "WHITE");
+				OpenShiftTimeText =Intent.Extras.GetString ("OpenShiftTimeText");
+				music = Intent.Extras.GetBoolean ("music");
+				keepScrBright = Intent.Extras.GetBoolean ("keepScrBright");
+				isPurchased = Intent.Extras.GetBoolean (ExtraPurchasedEntityString, false);
+				ml = -1;
+			} else
+			{
+				VideoAttractPath = savedInstanceState.GetString ("VideoAttractPath", "");
+				themeName = savedInstanceState.GetString ("themeName", "WHITE");
+				OpenShiftTimeText =savedInstanceState.GetString ("OpenShiftTimeText","");
+				music = savedInstanceState.GetBoolean ("music", false);
+				keepScrBright = savedInstanceState.GetBoolean ("keepScrBright", false);
+				isPurchased = savedInstanceState.GetBoolean (ExtraPurchasedEntityString, false);
+				ml = savedInstanceState.GetInt ("ml", -1);
+			}
+
+
+			SetData ();
+
+			billEnded = true;
+			prevBrightSettings = Android.Provider.Settings.System.GetInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightnessMode);
+
+			countDownTimer = new System.Timers.Timer (60000);
+			countDownTimer.AutoReset = true;
+			countDownTimer.Enabled = false;
+			countDownTimer.Stop ();
+			countDownTimer.Elapsed += TimeCountDown;
+
+			new Java.Lang.Thread (new SocketServerThread (this)).Start ();
+		}
+
+		protected override void OnDestroy ()
+		{
+			setScreenBright (true, true);
+
+			base.OnDestroy ();
+
+			if (serverSocket != null)
+			{
+				serverSocket.Close ();
+				serverSocket = null;
+			}
+		}
+
+		protected override void OnSaveInstanceState (Bundle outState)
+		{
+			base.OnSaveInstanceState (outState);
+
+			var position = (bool)VideoAttract.Tag ? VideoAttract.CurrentPosition : -1;
+			outState.PutString ("VideoAttractPath", VideoAttractPath);
+			outState.PutString ("themeName", themeName);
+			outState.PutString ("OpenShiftTimeText", OpenShiftTimeText);
+			outState.PutBoolean ("music", music);
+			outState.PutBoolean ("keepScrBright", keepScrBright);
+			outState.PutBoolean (ExtraPurchasedEntityString, isPurchased);
+			outState.PutInt ("ml", position);
+		}
+
+		protected override void OnResume ()
+		{
+			if (VideoAttract != null && !VideoAttract.IsPlaying)
+			{
+				base.OnResume ();
+
+				if (ml != -1)
+					VideoAttract.SeekTo (ml);
+
+				VideoAttract.Start ();
+			} else
+			{
+				base.OnResume ();
+			}
+		}
+
+		public override void OnWindowFocusChanged (bool hasFocus)
+		{
+			base.OnWindowFocusChanged (hasFocus);
+
+			if (hasFocus)
+			{
+				if (sdkVersion >= BuildVersionCodes.Kitkat)
+					Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.LayoutStable | SystemUiFlags.LayoutHideNavigation | SystemUiFlags.LayoutFullscreen | SystemUiFlags.HideNavigation | SystemUiFlags.Fullscreen | SystemUiFlags.ImmersiveSticky);
+			}
+		}
+
+		void SetData ()
+		{
+			SetContentView (Resource.Layout.customer_display);
+
+			linearLayout1 = FindViewById<LinearLayout> (Resource.Id.linearLayout1);
+			linearLayout5 = FindViewById<LinearLayout> (Resource.Id.linearLayout5);
+			linearLayout7 = FindViewById<LinearLayout> (Resource.Id.linearLayout7);
+			textView7 = FindViewById<TextView> (Resource.Id.textView7);
+			textView5 = FindViewById<TextView> (Resource.Id.textView5);
+			PriceLabelTextView = FindViewById<TextView> (Resource.Id.textView4);
+
+			textView1 = FindViewById<TextView> (Resource.Id.textView1);
+			textViewPrice1 = FindViewById<TextView> (Resource.Id.textViewPrice1);
+			textViewPrice2 = FindViewById<TextView> (Resource.Id.textViewPrice2);
+
+			textViewPrice0 = FindViewById<TextView> (Resource.Id.textViewPrice0);
+			CashInputTextView = FindViewById<TextView> (Resource.Id.textViewCashInput);
+			PriceTextView = FindViewById<TextView> (Resource.Id.textView6);
+			textViewOpenShiftDate = FindViewById<TextView> (Resource.Id.textViewOpenShiftDate);
+			VideoAttract = FindViewById<VideoView> (Resource.Id.textView8);
+
+			textViewOpenShiftDate.Text = OpenShiftTimeText;
+			textViewOpenShiftDate.Selected = true;
+
+			if (System.IO.File.Exists (VideoAttractPath))
+			{
+				VideoAttract.SetOnPreparedListener (new VideoPreparedListener (this));
+				VideoAttract.SetVideoPath (VideoAttractPath);
+				VideoAttract.Tag = ((bool)true);
+			} else
+			{
+				VideoAttract.Tag = ((bool)false);
+				Toast.MakeText (this, "Video file not found: " + VideoAttractPath, ToastLength.Short).Show ();
+			}
+
+			DisplayTheme displayTheme = new DisplayTheme((DisplayThemeType)System.Enum.Parse(typeof(DisplayThemeType), themeName));
+			linearLayout1.SetBackgroundColor (Android.Graphics.Color.ParseColor (displayTheme.BackgroundColor));
+			linearLayout5.SetBackgroundColor (Android.Graphics.Color.ParseColor (displayTheme.HighlightColor));
+			linearLayout7.SetBackgroundColor (Android.Graphics.Color.ParseColor (displayTheme.HighlightColor));
+			textView1.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			textViewPrice2.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			textViewPrice1.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			textView7.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			CashInputTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			textViewOpenShiftDate.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
+			textView5.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontTotalColor));
+			textViewPrice0.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontTotalColor));
+			PriceLabelTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
+			PriceTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
+
+			if (!isPurchased)
+				ShowAdsMobBanner ();
+
+			TrackScreenName ("CustomerDisplayView");
+		}
+
+		void MessageReceive (ItemBarcodeFire itemBarcode)
+		{
+			textView1.Text = itemBarcode.ProductDescription;
+			textViewPrice1.Text = itemBarcode.ProductAmount.Equals (0) ? string.Empty : itemBarcode.ProductAmount.ToString ("n2");
+			textViewPrice2.Text = itemBarcode.SaleUnitPrice.Equals (0) ? string.Empty : itemBarcode.SaleUnitPrice.ToString ();
+			textViewPrice0.Text = itemBarcode.TotalAmount.Equals (0) ? string.Empty : itemBarcode.TotalAmount.ToString ("n2");
+			CashInputTextView.Text = itemBarcode.CashInputAmount.Equals (0) ? string.Empty : itemBarcode.CashInputAmount.ToString ("n2");
+			PriceTextView.Text = itemBarcode.ChangeAmount.Equals (0) ? string.Empty : itemBarcode.ChangeAmount.ToString ("n2");
+
+			if (itemBarcode.IsEndOfBill)
+			{
+				billEnded = true;
+				countDownTimer.Start ();
+				return;
+			}
+
+			if (!billEnded)
+				return;
+
+			PlayNotificationSound ();
+			countDownTimer.Enabled = false;
+			countDownTimer.Stop ();
+			billEnded = false;
+			setScreenBright (false, false);
+		}
+		class VideoPreparedListener : Java.Lang.Object,MediaPlayer.IOnPreparedListener {
+			readonly CustomerDisplayActivity context;
+			public VideoPreparedListener (CustomerDisplayActivity context)
+			{
+				this.context = context;
+			}
+
+
+			public void OnPrepared (MediaPlayer player)
+			{
+				context._Player = player;
+				player.Looping = true;
+			}
+		}
+		class SocketServerThread : Java.Lang.Thread {
+			readonly CustomerDisplayActivity context;
+			public SocketServerThread (CustomerDisplayActivity context)
+			{
+				this.context = context;
+			}
+
+			public override void Run ()
+			{
+				if (context == null)
+					return;
+
+				Socket client = null;
+				DataInputStream inputStream = null;
+				DataOutputStream outputStream = null;
+
+				try {
+					context.serverSocket = new ServerSocket (8080);
+
+					if (context.ml == -1)
+					{
+						context.RunOnUiThread (delegate {
+							context.ShowMessage (context.GetString (Resource.String.NeedCheckRightClient));
+						});
+					}
+
+					while (true)
+					{
+
+						client = context.serverSocket.Accept ();
+
+						inputStream = new DataInputStream (client.InputStream);
+						outputStream = new DataOutputStream (client.OutputStream);
+
+						JSONObject jScreenDisplay = new JSONObject (inputStream.ReadUTF ());
+						var barcodeFire = new ItemBarcodeFire () {
+							ProductDescription = jScreenDisplay.GetString (ExtraProductDescriptionString),
+							ProductAmount = jScreenDisplay.GetDouble (ExtraProductAmountString),
+							SaleUnitPrice = jScreenDisplay.GetDouble (ExtraSaleUnitPriceString),
+							TotalAmount = jScreenDisplay.GetDouble (ExtraTotalAmountString),
+							CashInputAmount = jScreenDisplay.GetDouble (ExtraCashInputAmountString),
+							ChangeAmount = jScreenDisplay.GetDouble (ExtraChangeAmountString),
+							IsEndOfBill = jScreenDisplay.GetBoolean (ExtraIsEndOfBillString)
+						};
+
+						context.RunOnUiThread (delegate {
+							context.MessageReceive (barcodeFire);
+						});
+
+						string readMsg = "OK";
+
+						outputStream.WriteUTF (readMsg);
+					}
+				} catch (IOException e) {
+					context.RunOnUiThread (delegate {
+						context.ShowMessage (e.Message);
+					});
+				} finally {
+					if (client != null)
+						client.Close ();
+
+					if (inputStream != null)
+						inputStream.Close ();
+
+					if (outputStream != null)
+						outputStream.Close ();
+				}
+			}
+		}
+		void ShowMessage (string msg)
+		{
+			textView1.Text = msg;
+			textViewPrice2.Text = string.Empty;
+			textViewPrice1.Text = string.Empty;
+			textViewPrice0.Text = string.Empty;
+			CashInputTextView.Text = string.Empty;
+			PriceTextView.Text = string.Empty;
+		}
+
+		void PlayNotificationSound ()
+		{
+			try {
+				Android.Net.Uri notification = RingtoneManager.GetDefaultUri (RingtoneType.Notification);
+				RingtoneManager.GetRingtone (this, notification).Play ();
+			} catch (System.Exception e) {
+				System.Console.WriteLine (e.Message);
+			}
+		}
+
+		void setScreenBright (bool setWhenOff, bool setDefault)
+		{
+			WindowManagerLayoutParams lp;
+			int brightness = 0;
+
+			lp = Window.Attributes;
+
+			if (setWhenOff)
+			{
+				lp.ScreenBrightness = 0.0f;
+				if (setDefault)
+					brightness = this.prevBrightSettings;
+				else
+					SetAdvPrice (true);
+			} else
+			{
+				brightness = 255;
+				lp.ScreenBrightness = -1.0f;
+				if (!setDefault)
+					SetAdvPrice (false);
+			}
+
+			if (keepScrBright)
+			{
+				Android.Provider.Settings.System.PutInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightnessMode, brightness);
+				Window.Attributes = lp;
+			}
+		}
+
+		void SetAdvPrice (bool isPlay)
+		{
+			if (!music || _Player == null)
+				return;
+			if (isPlay) {
+				_Player.Pause ();
+			} else {
+				_Player.Start ();
+			}
+		}
+
+		void TimeCountDown (object source, ElapsedEventArgs e)
+		{
+			countDownTimer.Enabled = false;
+			countDownTimer.Stop ();
+			RunOnUiThread (() => setScreenBright (true, false));
+		}
+	}
+}
