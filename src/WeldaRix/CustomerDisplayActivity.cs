@@ -49,6 +49,16 @@ namespace WeldaRix {
 
 		System.Timers.Timer countDownTimer;
 
+		const string ExtraPurchasedEntityString = CustomerDisplayActivityFields.upgradedApp;
+		// The keys that ItemBarcodeFire.ToJSON writes.
+		const string ExtraProductDescriptionString = "ProductDescription";
+		const string ExtraProductAmountString = "ProductAmount";
+		const string ExtraSaleUnitPriceString = "SaleUnitPrice";
+		const string ExtraTotalAmountString = "TotalAmount";
+		const string ExtraCashInputAmountString = "CashInputAmount";
+		const string ExtraChangeAmountString = "ChangeAmount";
+		const string ExtraIsEndOfBillString = "IsEndOfBill";
+
 		protected override void OnCreate (Bundle savedInstanceState)
 		{
 			base.OnCreate (savedInstanceState);

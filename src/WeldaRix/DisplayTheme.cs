@@ -13,6 +13,20 @@ namespace WeldaRix
         private IDialogLabels _theme;
 
         /// <summary>
+        /// Picks the palette of the type: ThemePalette01 for GreenModern (0) up to ThemePalette12
+        /// for Classic (11).
+        /// </summary>
+        public DisplayTheme (DisplayThemeType themeType)
+        {
+            _themeType = themeType;
+            _theme = new IDialogLabels[] {
+                new ThemePalette01 (), new ThemePalette02 (), new ThemePalette03 (), new ThemePalette04 (),
+                new ThemePalette05 (), new ThemePalette06 (), new ThemePalette07 (), new ThemePalette08 (),
+                new ThemePalette09 (), new ThemePalette10 (), new ThemePalette11 (), new ThemePalette12 ()
+            } [(int)themeType];
+        }
+
+        /// <summary>
         /// Roles are mapped by this class, not by the interface member names. Background comes from
         /// Title, normal text from NeutralLabel, highlight from Message, total from PositiveLabel
         /// and change from NegativeLabel. Every palette must fill these members with that mapping

@@ -331,7 +331,7 @@ namespace WeldaRix
                 wBackgroundForTag.Text = tag;
             }
 
-            textSizeToggle.Text = pref.GetString (CustomerDisplayActivityFields.textSize, DisplayTextSize.Small.ToString ());
+            textSizeToggle.Text = pref.GetString (CustomerDisplayActivityFields.textSize, DisplayThemeType.GreenModern.ToString ());
             showLastBillNo.Checked = pref.GetBoolean (CustomerDisplayActivityFields.showBillNo, false);
             cashbackEnabled.Checked = pref.GetBoolean (CustomerDisplayActivityFields.cashbackEnable, false);
 

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("WeldaRix.Resource", IsApplication=true)]
+
 namespace WeldaRix {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public class Resource {
@@ -327,6 +329,12 @@ namespace WeldaRix {
 		
 		public class Id {
 			
+			// aapt resource value: 0x7f0c003d
+			public const int aboutUs = 2131492925;
+			
+			// aapt resource value: 0x7f0c003e
+			public const int adView = 2131492926;
+			
 			// aapt resource value: 0x7f0c0000
 			public const int adjust_height = 2131492864;
 			
@@ -372,6 +380,12 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f0c0035
 			public const int banUpgrade = 2131492917;
 			
+			// aapt resource value: 0x7f0c003f
+			public const int btnAddBitmap2 = 2131492927;
+			
+			// aapt resource value: 0x7f0c0040
+			public const int btnStart = 2131492928;
+			
 			// aapt resource value: 0x7f0c003b
 			public const int btnUpgrade1 = 2131492923;
 			
@@ -387,11 +401,26 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f0c0032
 			public const int cbStopVideo = 2131492914;
 			
+			// aapt resource value: 0x7f0c0041
+			public const int checkbox_Cashback = 2131492929;
+			
+			// aapt resource value: 0x7f0c0042
+			public const int checkbox_last_bill = 2131492930;
+			
+			// aapt resource value: 0x7f0c0043
+			public const int customUrlRow = 2131492931;
+			
 			// aapt resource value: 0x7f0c0013
 			public const int discard = 2131492883;
 			
 			// aapt resource value: 0x7f0c003a
 			public const int editText1 = 2131492922;
+			
+			// aapt resource value: 0x7f0c0044
+			public const int editTextMessage = 2131492932;
+			
+			// aapt resource value: 0x7f0c0045
+			public const int facebookRow = 2131492933;
 			
 			// aapt resource value: 0x7f0c0011
 			public const int image = 2131492881;
@@ -414,8 +443,14 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f0c0021
 			public const int linearLayout4 = 2131492897;
 			
+			// aapt resource value: 0x7f0c0046
+			public const int linearLayout5 = 2131492934;
+			
 			// aapt resource value: 0x7f0c0020
 			public const int linearLayout6 = 2131492896;
+			
+			// aapt resource value: 0x7f0c0047
+			public const int linearLayout7 = 2131492935;
 			
 			// aapt resource value: 0x7f0c0015
 			public const int lnBackground = 2131492885;
@@ -447,8 +482,29 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f0c0014
 			public const int save = 2131492884;
 			
+			// aapt resource value: 0x7f0c0048
+			public const int scrollBackground = 2131492936;
+			
+			// aapt resource value: 0x7f0c0049
+			public const int scrollMessage = 2131492937;
+			
+			// aapt resource value: 0x7f0c004a
+			public const int scrollRoundUp2 = 2131492938;
+			
+			// aapt resource value: 0x7f0c004b
+			public const int scrollShowLastBill = 2131492939;
+			
+			// aapt resource value: 0x7f0c004c
+			public const int sendRow = 2131492940;
+			
+			// aapt resource value: 0x7f0c004d
+			public const int shareRow = 2131492941;
+			
 			// aapt resource value: 0x7f0c0029
 			public const int tableLayout1 = 2131492905;
+			
+			// aapt resource value: 0x7f0c004e
+			public const int textSizeToggle = 2131492942;
 			
 			// aapt resource value: 0x7f0c0009
 			public const int textView1 = 2131492873;
@@ -458,6 +514,33 @@ namespace WeldaRix {
 			
 			// aapt resource value: 0x7f0c0038
 			public const int textView4 = 2131492920;
+			
+			// aapt resource value: 0x7f0c004f
+			public const int textView5 = 2131492943;
+			
+			// aapt resource value: 0x7f0c0050
+			public const int textView6 = 2131492944;
+			
+			// aapt resource value: 0x7f0c0051
+			public const int textView7 = 2131492945;
+			
+			// aapt resource value: 0x7f0c0052
+			public const int textView8 = 2131492946;
+			
+			// aapt resource value: 0x7f0c0053
+			public const int textViewCashInput = 2131492947;
+			
+			// aapt resource value: 0x7f0c0054
+			public const int textViewOpenShiftDate = 2131492948;
+			
+			// aapt resource value: 0x7f0c0055
+			public const int textViewPrice0 = 2131492949;
+			
+			// aapt resource value: 0x7f0c0056
+			public const int textViewPrice1 = 2131492950;
+			
+			// aapt resource value: 0x7f0c0057
+			public const int textViewPrice2 = 2131492951;
 			
 			// aapt resource value: 0x7f0c0037
 			public const int txtAbount = 2131492919;
@@ -507,6 +590,9 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f0c000d
 			public const int view_pager = 2131492877;
 			
+			// aapt resource value: 0x7f0c0058
+			public const int wBackgroundForTag = 2131492952;
+			
 			// aapt resource value: 0x7f0c003c
 			public const int webView1 = 2131492924;
 			
@@ -533,6 +619,9 @@ namespace WeldaRix {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7f04000b
+			public const int AboutActivity = 2130968587;
+			
 			// aapt resource value: 0x7f040000
 			public const int AboutLayout = 2130968576;
 			
@@ -542,11 +631,20 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f040002
 			public const int cropimage = 2130968578;
 			
+			// aapt resource value: 0x7f04000c
+			public const int customer_display = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int CustomerDisplayLayout = 2130968589;
+			
 			// aapt resource value: 0x7f040003
 			public const int CustomerDisplayProfessionalLayout = 2130968579;
 			
 			// aapt resource value: 0x7f040004
 			public const int MainLayout = 2130968580;
+			
+			// aapt resource value: 0x7f04000e
+			public const int MessageDialogLayout = 2130968590;
 			
 			// aapt resource value: 0x7f040005
 			public const int SimpleEditTextLayout = 2130968581;
@@ -641,6 +739,9 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f060031
 			public const int IdleTime = 2131099697;
 			
+			// aapt resource value: 0x7f06003f
+			public const int NeedCheckRightClient = 2131099711;
+			
 			// aapt resource value: 0x7f06003c
 			public const int NoVdoSelected = 2131099708;
 			
@@ -734,6 +835,9 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f060000
 			public const int auth_google_play_services_client_google_display_name = 2131099648;
 			
+			// aapt resource value: 0x7f060040
+			public const int cancel = 2131099712;
+			
 			// aapt resource value: 0x7f06003e
 			public const int com_crashlytics_android_build_id = 2131099710;
 			
@@ -749,11 +853,53 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f060006
 			public const int decline = 2131099654;
 			
+			// aapt resource value: 0x7f060041
+			public const int enter_message = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int free_app = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int got_it = 2131099715;
+			
+			// aapt resource value: 0x7f060044
+			public const int ip_address = 2131099716;
+			
 			// aapt resource value: 0x7f060009
 			public const int library_name = 2131099657;
 			
 			// aapt resource value: 0x7f06000b
 			public const int next = 2131099659;
+			
+			// aapt resource value: 0x7f060045
+			public const int no_message = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int no_network = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int notification = 2131099719;
+			
+			// aapt resource value: 0x7f060048
+			public const int notification_message = 2131099720;
+			
+			// aapt resource value: 0x7f060049
+			public const int pck_Name = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int pick_image_message = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int preferences = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int selectColor = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int share = 2131099725;
+			
+			// aapt resource value: 0x7f06004e
+			public const int share_message = 2131099726;
 			
 			// aapt resource value: 0x7f06000c
 			public const int skip = 2131099660;
@@ -785,11 +931,20 @@ namespace WeldaRix {
 			// aapt resource value: 0x7f06000d
 			public const int start = 2131099661;
 			
+			// aapt resource value: 0x7f06004f
+			public const int start_using = 2131099727;
+			
 			// aapt resource value: 0x7f060004
 			public const int store_picture_message = 2131099652;
 			
 			// aapt resource value: 0x7f060003
 			public const int store_picture_title = 2131099651;
+			
+			// aapt resource value: 0x7f060050
+			public const int version = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int write_review = 2131099729;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

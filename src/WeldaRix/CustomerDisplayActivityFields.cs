@@ -1,0 +1,20 @@
+namespace WeldaRix
+{
+    /// <summary>
+    /// The keys that MainActivity saves its settings under and hands to the other screens as
+    /// extras; the extras carry the names that CustomerDisplayActivity and AboutActivity read.
+    /// </summary>
+    public static class CustomerDisplayActivityFields
+    {
+        public const string imagePath = "VideoAttractPath";
+        public const string background = "OpenShiftTimeText";
+        public const string textSize = "themeName";
+        public const string showBillNo = "music";
+        public const string cashbackEnable = "keepScrBright";
+        public const string upgradedApp = "isPurchased";
+        public const string productId = "productId";
+        public const string version = "version";
+        public const string pckName = "pckName";
+        public const string interestialStarted = "interestialStarted";
+    }
+}
