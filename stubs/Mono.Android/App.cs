@@ -38,8 +38,6 @@ namespace Android.App
 	{
 		internal Activity Caller;
 		internal int RequestCode = -1;
-		internal Result ResultCode = Result.Canceled;
-		internal Intent ResultData;
 		internal bool Resumed;
 
 		public Activity () { Window = new Window (this); }
@@ -50,6 +48,9 @@ namespace Android.App
 		public LayoutInflater LayoutInflater => new LayoutInflater (this);
 		public Context BaseContext => new Context ();
 		public bool IsFinishing { get; private set; }
+		/// <summary>What SetResult set, for the activity that asked for it.</summary>
+		public Result ResultCode { get; private set; } = Result.Canceled;
+		public Intent ResultData { get; private set; }
 		public View CurrentFocus => Device.Focus?.Context == this ? Device.Focus : null;
 
 		protected internal virtual void OnCreate (Bundle savedInstanceState) { }

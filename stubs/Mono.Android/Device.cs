@@ -74,6 +74,8 @@ namespace Android.App
 		/// <summary>The activity stack, the one in front last.</summary>
 		public List<Activity> Activities { get; } = new List<Activity> ();
 		public Activity Top => Activities.LastOrDefault ();
+		/// <summary>The activities that finished, in turn.</summary>
+		public List<Activity> Finished { get; } = new List<Activity> ();
 		internal List<Dialog> Dialogs { get; } = new List<Dialog> ();
 		public AlertDialog Dialog => Dialogs.LastOrDefault () as AlertDialog;
 		public List<string> Toasts { get; } = new List<string> ();
@@ -195,6 +197,7 @@ namespace Android.App
 			if (!Activities.Contains (activity))
 				return;
 			Destroy (activity);
+			Finished.Add (activity);
 			if (activity.RequestCode >= 0 && Activities.Contains (activity.Caller))
 				activity.Caller.OnActivityResult (activity.RequestCode, activity.ResultCode, activity.ResultData);
 			if (Top != null && !Top.Resumed && !Top.IsFinishing)
