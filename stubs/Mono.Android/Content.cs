@@ -221,11 +221,10 @@ namespace Android.Content.PM
 {
 	public enum PackageInfoFlags { Activities = 1 }
 
-	public enum ScreenOrientation { Landscape = 0, Portrait = 1 }
+	public enum ScreenOrientation { Landscape = 0 }
 
 	public class PackageInfo
 	{
-		public string PackageName { get; internal set; }
 		public string VersionName { get; internal set; }
 	}
 
@@ -239,7 +238,7 @@ namespace Android.Content.PM
 			=> packageName == device.Package ? new Intent (Intent.ActionMain) { Component = device.Launcher } : null;
 
 		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
-			=> new PackageInfo { PackageName = packageName, VersionName = device.VersionName };
+			=> new PackageInfo { VersionName = device.VersionName };
 	}
 }
 

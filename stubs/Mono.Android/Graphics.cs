@@ -145,9 +145,6 @@ namespace Android.Media
 
 	public class Ringtone : Java.Lang.Object
 	{
-		internal Ringtone (Net.Uri uri) { Uri = uri; }
-
-		internal Net.Uri Uri { get; }
 		public bool IsPlaying { get; private set; }
 
 		public void Play () => IsPlaying = true;
@@ -157,6 +154,6 @@ namespace Android.Media
 	{
 		public static Net.Uri GetDefaultUri (RingtoneType type) => Net.Uri.Parse ("content://settings/system/notification_sound");
 
-		public static Ringtone GetRingtone (Content.Context context, Net.Uri ringtoneUri) => new Ringtone (ringtoneUri);
+		public static Ringtone GetRingtone (Content.Context context, Net.Uri ringtoneUri) => new Ringtone ();
 	}
 }
