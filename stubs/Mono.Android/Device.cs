@@ -254,7 +254,10 @@ namespace Android.App
 				Find<TextView> (field[0]).Text = field.Length > 1 ? field[1] : "";
 				break;
 			case "item":
-				Front.Click (int.Parse (rest), Front.ItemsHandler ?? throw new CommandException ("the dialog has no items"));
+				var dialog = Front;
+				if (!int.TryParse (rest, out int item) || item < 0 || item >= (dialog.Items?.Length ?? 0))
+					throw new CommandException ("no item " + rest + " in the dialog");
+				dialog.Click (item, dialog.ItemsHandler);
 				break;
 			case "button":
 				int which = -1 - System.Array.IndexOf (new[] { "positive", "negative", "neutral" }, rest);
@@ -278,6 +281,8 @@ namespace Android.App
 				break;
 			case "pick":
 				var (pickedFor, requestCode) = picker ?? throw new CommandException ("no file picker is open");
+				if (rest == "")
+					throw new CommandException ("pick PATH");
 				picker = null;
 				var uri = Net.Uri.Parse (rest.Contains ("://") ? rest : new Uri (Path.GetFullPath (rest)).AbsoluteUri);
 				pickedFor.OnActivityResult (requestCode, Result.Ok, new Intent { Data = uri });
