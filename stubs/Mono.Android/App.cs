@@ -125,7 +125,7 @@ namespace Android.App
 		internal View View;
 		internal string[] Items;
 		internal EventHandler<DialogClickEventArgs> ItemsHandler;
-		/// <summary>Each button's text and handler, by Android's numbers: positive -1, negative -2, neutral -3.</summary>
+		/// <summary>Each button's text and handler, by Android's number (Device.ButtonNames).</summary>
 		internal readonly Dictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> ();
 
 		AlertDialog (Context context) : base (context) { }

@@ -32,6 +32,8 @@ namespace Android.App
 		(Activity Caller, int RequestCode)? picker;
 		bool quitting;
 		int toastsShown, sentShown;
+		/// <summary>A dialog's buttons by Android's numbers: positive -1, negative -2, neutral -3.</summary>
+		static readonly string[] ButtonNames = { "positive", "negative", "neutral" };
 
 		/// <summary>Installs the app from its output folder; its data goes under dataFolder, else $ANDROID_DATA.</summary>
 		public Device (Assembly app, string dataFolder = null)
@@ -260,7 +262,7 @@ namespace Android.App
 				dialog.Click (item, dialog.ItemsHandler);
 				break;
 			case "button":
-				int which = -1 - System.Array.IndexOf (new[] { "positive", "negative", "neutral" }, rest);
+				int which = -1 - System.Array.IndexOf (ButtonNames, rest);
 				Front.Click (which, Front.Buttons.TryGetValue (which, out var button) ? button.Handler : throw new CommandException ("the dialog has no " + rest + " button"));
 				break;
 			case "back":
@@ -315,7 +317,7 @@ namespace Android.App
 				for (int i = 0; i < (dialog.Items?.Length ?? 0); i++)
 					screen.AppendLine ("  item " + i + ": " + dialog.Items[i]);
 				foreach (var button in dialog.Buttons)
-					screen.AppendLine ("  button " + new[] { "positive", "negative", "neutral" }[-1 - button.Key] + ": " + button.Value.Text);
+					screen.AppendLine ("  button " + ButtonNames[-1 - button.Key] + ": " + button.Value.Text);
 			}
 			if (picker != null)
 				screen.AppendLine ("file picker: pick PATH, or back");
@@ -371,8 +373,9 @@ namespace Android.App
 					System.Console.WriteLine ("The app stopped: " + e);
 					return 1;
 				}
-				if (device.Screen () != shown) {
-					System.Console.Write (device.Screen ());
+				string screen = device.Screen ();
+				if (screen != shown) {
+					System.Console.Write (screen);
 					device.toastsShown = device.Toasts.Count;
 					device.sentShown = device.Sent.Count;
 					shown = device.Screen ();

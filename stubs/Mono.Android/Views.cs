@@ -41,7 +41,6 @@ namespace Android.Views
 
 		public Context Context { get; }
 		public int Id { get; set; }
-		public ViewGroup Parent { get; internal set; }
 		public Java.Lang.Object Tag { get; set; }
 		public ViewStates Visibility { get; set; }
 		public bool Focusable { get; set; } = true;
@@ -80,27 +79,11 @@ namespace Android.Views
 
 		public ViewGroup (Context context) : base (context) { }
 
-		public int ChildCount => Children.Count;
-
 		public View GetChildAt (int index) => index < Children.Count ? Children[index] : null;
 
-		public void AddView (View child)
-		{
-			Children.Add (child);
-			child.Parent = this;
-		}
-
-		public void RemoveView (View child)
-		{
-			Children.Remove (child);
-			child.Parent = null;
-		}
-
-		public void RemoveAllViews ()
-		{
-			foreach (var child in Children.ToList ())
-				RemoveView (child);
-		}
+		public void AddView (View child) => Children.Add (child);
+		public void RemoveView (View child) => Children.Remove (child);
+		public void RemoveAllViews () => Children.Clear ();
 
 		public override View FindViewById (int id) => base.FindViewById (id) ?? Children.Select (child => child.FindViewById (id)).FirstOrDefault (found => found != null);
 
