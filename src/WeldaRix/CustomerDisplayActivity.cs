@@ -285,27 +285,35 @@ namespace WeldaRix {
 
 						client = context.serverSocket.Accept ();
 
-						inputStream = new DataInputStream (client.InputStream);
-						outputStream = new DataOutputStream (client.OutputStream);
+						try {
+							inputStream = new DataInputStream (client.InputStream);
+							outputStream = new DataOutputStream (client.OutputStream);
 
-						JSONObject jScreenDisplay = new JSONObject (inputStream.ReadUTF ());
-						var barcodeFire = new ItemBarcodeFire () {
-							ProductDescription = jScreenDisplay.GetString (ExtraProductDescriptionString),
-							ProductAmount = jScreenDisplay.GetDouble (ExtraProductAmountString),
-							SaleUnitPrice = jScreenDisplay.GetDouble (ExtraSaleUnitPriceString),
-							TotalAmount = jScreenDisplay.GetDouble (ExtraTotalAmountString),
-							CashInputAmount = jScreenDisplay.GetDouble (ExtraCashInputAmountString),
-							ChangeAmount = jScreenDisplay.GetDouble (ExtraChangeAmountString),
-							IsEndOfBill = jScreenDisplay.GetBoolean (ExtraIsEndOfBillString)
-						};
+							JSONObject jScreenDisplay = new JSONObject (inputStream.ReadUTF ());
+							var barcodeFire = new ItemBarcodeFire () {
+								ProductDescription = jScreenDisplay.GetString (ExtraProductDescriptionString),
+								ProductAmount = jScreenDisplay.GetDouble (ExtraProductAmountString),
+								SaleUnitPrice = jScreenDisplay.GetDouble (ExtraSaleUnitPriceString),
+								TotalAmount = jScreenDisplay.GetDouble (ExtraTotalAmountString),
+								CashInputAmount = jScreenDisplay.GetDouble (ExtraCashInputAmountString),
+								ChangeAmount = jScreenDisplay.GetDouble (ExtraChangeAmountString),
+								IsEndOfBill = jScreenDisplay.GetBoolean (ExtraIsEndOfBillString)
+							};
 
-						context.RunOnUiThread (delegate {
-							context.MessageReceive (barcodeFire);
-						});
+							context.RunOnUiThread (delegate {
+								context.MessageReceive (barcodeFire);
+							});
 
-						string readMsg = "OK";
+							string readMsg = "OK";
 
-						outputStream.WriteUTF (readMsg);
+							outputStream.WriteUTF (readMsg);
+						} catch (JSONException e) {
+							context.RunOnUiThread (delegate {
+								context.ShowMessage (e.Message);
+							});
+						} finally {
+							client.Close ();
+						}
 					}
 				} catch (IOException e) {
 					context.RunOnUiThread (delegate {
