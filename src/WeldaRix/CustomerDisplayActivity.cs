@@ -94,7 +94,7 @@ namespace WeldaRix {
 			SetData ();
 
 			billEnded = true;
-			prevBrightSettings = Android.Provider.Settings.System.GetInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightnessMode);
+			prevBrightSettings = Android.Provider.Settings.System.GetInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightness);
 
 			countDownTimer = new System.Timers.Timer (60000);
 			countDownTimer.AutoReset = true;
@@ -107,6 +107,7 @@ namespace WeldaRix {
 
 		protected override void OnDestroy ()
 		{
+			countDownTimer.Stop ();
 			setScreenBright (true, true);
 
 			base.OnDestroy ();
@@ -375,7 +376,7 @@ namespace WeldaRix {
 
 			if (keepScrBright)
 			{
-				Android.Provider.Settings.System.PutInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightnessMode, brightness);
+				Android.Provider.Settings.System.PutInt (this.ContentResolver, Android.Provider.Settings.System.ScreenBrightness, brightness);
 				Window.Attributes = lp;
 			}
 		}

@@ -46,7 +46,7 @@ namespace Android.Content
 
 	public class ContentResolver
 	{
-		internal readonly Dictionary<string, int> Settings = new Dictionary<string, int> { [Provider.Settings.System.ScreenBrightnessMode] = 0 };
+		internal readonly Dictionary<string, int> Settings = new Dictionary<string, int> { [Provider.Settings.System.ScreenBrightness] = 102 };
 	}
 
 	public enum FileCreationMode { Private = 0 }

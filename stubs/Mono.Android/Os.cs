@@ -83,7 +83,7 @@ namespace Android.Provider
 	{
 		public static class System
 		{
-			public const string ScreenBrightnessMode = "screen_brightness_mode";
+			public const string ScreenBrightness = "screen_brightness";
 
 			public static int GetInt (ContentResolver resolver, string name)
 				=> resolver.Settings.TryGetValue (name, out int value) ? value : throw new SettingNotFoundException (name);
