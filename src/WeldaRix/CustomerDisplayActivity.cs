@@ -28,8 +28,8 @@ namespace WeldaRix {
 		TextView textViewOpenShiftDate;
 		TextView textViewPrice0;
 		TextView CashInputTextView;
-		TextView PriceLabelTextView;
-		TextView PriceTextView;
+		TextView ChangeLabelTextView;
+		TextView ChangeTextView;
 
 		ServerSocket serverSocket;
 		BuildVersionCodes sdkVersion;
@@ -40,7 +40,7 @@ namespace WeldaRix {
 
 		bool billEnded;
 		bool keepScrBright;
-		int ml;
+		int videoPosition;
 		bool music;
 
 		int prevBrightSettings;
@@ -78,7 +78,7 @@ namespace WeldaRix {
 				music = Intent.Extras.GetBoolean ("music");
 				keepScrBright = Intent.Extras.GetBoolean ("keepScrBright");
 				isPurchased = Intent.Extras.GetBoolean (ExtraPurchasedEntityString, false);
-				ml = -1;
+				videoPosition = -1;
 			} else
 			{
 				VideoAttractPath = savedInstanceState.GetString ("VideoAttractPath", "");
@@ -87,7 +87,7 @@ namespace WeldaRix {
 				music = savedInstanceState.GetBoolean ("music", false);
 				keepScrBright = savedInstanceState.GetBoolean ("keepScrBright", false);
 				isPurchased = savedInstanceState.GetBoolean (ExtraPurchasedEntityString, false);
-				ml = savedInstanceState.GetInt ("ml", -1);
+				videoPosition = savedInstanceState.GetInt ("ml", -1);
 			}
 
 
@@ -139,8 +139,8 @@ namespace WeldaRix {
 			{
 				base.OnResume ();
 
-				if (ml != -1)
-					VideoAttract.SeekTo (ml);
+				if (videoPosition != -1)
+					VideoAttract.SeekTo (videoPosition);
 
 				VideoAttract.Start ();
 			} else
@@ -169,7 +169,7 @@ namespace WeldaRix {
 			linearLayout7 = FindViewById<LinearLayout> (Resource.Id.linearLayout7);
 			textView7 = FindViewById<TextView> (Resource.Id.textView7);
 			textView5 = FindViewById<TextView> (Resource.Id.textView5);
-			PriceLabelTextView = FindViewById<TextView> (Resource.Id.textView4);
+			ChangeLabelTextView = FindViewById<TextView> (Resource.Id.textView4);
 
 			textView1 = FindViewById<TextView> (Resource.Id.textView1);
 			textViewPrice1 = FindViewById<TextView> (Resource.Id.textViewPrice1);
@@ -177,7 +177,7 @@ namespace WeldaRix {
 
 			textViewPrice0 = FindViewById<TextView> (Resource.Id.textViewPrice0);
 			CashInputTextView = FindViewById<TextView> (Resource.Id.textViewCashInput);
-			PriceTextView = FindViewById<TextView> (Resource.Id.textView6);
+			ChangeTextView = FindViewById<TextView> (Resource.Id.textView6);
 			textViewOpenShiftDate = FindViewById<TextView> (Resource.Id.textViewOpenShiftDate);
 			VideoAttract = FindViewById<VideoView> (Resource.Id.textView8);
 
@@ -188,10 +188,10 @@ namespace WeldaRix {
 			{
 				VideoAttract.SetOnPreparedListener (new VideoPreparedListener (this));
 				VideoAttract.SetVideoPath (VideoAttractPath);
-				VideoAttract.Tag = ((bool)true);
+				VideoAttract.Tag = true;
 			} else
 			{
-				VideoAttract.Tag = ((bool)false);
+				VideoAttract.Tag = false;
 				Toast.MakeText (this, "Video file not found: " + VideoAttractPath, ToastLength.Short).Show ();
 			}
 
@@ -207,8 +207,8 @@ namespace WeldaRix {
 			textViewOpenShiftDate.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontNormalColor));
 			textView5.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontTotalColor));
 			textViewPrice0.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontTotalColor));
-			PriceLabelTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
-			PriceTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
+			ChangeLabelTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
+			ChangeTextView.SetTextColor (Android.Graphics.Color.ParseColor (displayTheme.FontChangeColor));
 
 			if (!isPurchased)
 				ShowAdsMobBanner ();
@@ -223,7 +223,7 @@ namespace WeldaRix {
 			textViewPrice2.Text = itemBarcode.SaleUnitPrice.Equals (0) ? string.Empty : itemBarcode.SaleUnitPrice.ToString ();
 			textViewPrice0.Text = itemBarcode.TotalAmount.Equals (0) ? string.Empty : itemBarcode.TotalAmount.ToString ("n2");
 			CashInputTextView.Text = itemBarcode.CashInputAmount.Equals (0) ? string.Empty : itemBarcode.CashInputAmount.ToString ("n2");
-			PriceTextView.Text = itemBarcode.ChangeAmount.Equals (0) ? string.Empty : itemBarcode.ChangeAmount.ToString ("n2");
+			ChangeTextView.Text = itemBarcode.ChangeAmount.Equals (0) ? string.Empty : itemBarcode.ChangeAmount.ToString ("n2");
 
 			if (itemBarcode.IsEndOfBill)
 			{
@@ -274,7 +274,7 @@ namespace WeldaRix {
 				try {
 					context.serverSocket = new ServerSocket (8080);
 
-					if (context.ml == -1)
+					if (context.videoPosition == -1)
 					{
 						context.RunOnUiThread (delegate {
 							context.ShowMessage (context.GetString (Resource.String.NeedCheckRightClient));
@@ -305,9 +305,7 @@ namespace WeldaRix {
 								context.MessageReceive (barcodeFire);
 							});
 
-							string readMsg = "OK";
-
-							outputStream.WriteUTF (readMsg);
+							outputStream.WriteUTF ("OK");
 						} catch (JSONException e) {
 							context.RunOnUiThread (delegate {
 								context.ShowMessage (e.Message);
@@ -339,7 +337,7 @@ namespace WeldaRix {
 			textViewPrice1.Text = string.Empty;
 			textViewPrice0.Text = string.Empty;
 			CashInputTextView.Text = string.Empty;
-			PriceTextView.Text = string.Empty;
+			ChangeTextView.Text = string.Empty;
 		}
 
 		void PlayNotificationSound ()
@@ -365,13 +363,13 @@ namespace WeldaRix {
 				if (setDefault)
 					brightness = this.prevBrightSettings;
 				else
-					SetAdvPrice (true);
+					PauseAttractVideo (true);
 			} else
 			{
 				brightness = 255;
 				lp.ScreenBrightness = -1.0f;
 				if (!setDefault)
-					SetAdvPrice (false);
+					PauseAttractVideo (false);
 			}
 
 			if (keepScrBright)
@@ -381,11 +379,11 @@ namespace WeldaRix {
 			}
 		}
 
-		void SetAdvPrice (bool isPlay)
+		void PauseAttractVideo (bool pause)
 		{
 			if (!music || _Player == null)
 				return;
-			if (isPlay) {
+			if (pause) {
 				_Player.Pause ();
 			} else {
 				_Player.Start ();
