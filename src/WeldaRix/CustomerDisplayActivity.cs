@@ -35,7 +35,7 @@ namespace WeldaRix {
 		BuildVersionCodes sdkVersion;
 
 		string VideoAttractPath;
-		string OpenShiftTimeText;
+		string marqueeMessage;
 		string themeName;
 
 		bool billEnded;
@@ -74,7 +74,7 @@ namespace WeldaRix {
 			{
 				VideoAttractPath = Intent.Extras.GetString ("VideoAttractPath");
 				themeName = Intent.Extras.GetString ("themeName", "WHITE");
-				OpenShiftTimeText =Intent.Extras.GetString ("OpenShiftTimeText");
+				marqueeMessage =Intent.Extras.GetString ("OpenShiftTimeText");
 				music = Intent.Extras.GetBoolean ("music");
 				keepScrBright = Intent.Extras.GetBoolean ("keepScrBright");
 				isPurchased = Intent.Extras.GetBoolean (ExtraPurchasedEntityString, false);
@@ -83,7 +83,7 @@ namespace WeldaRix {
 			{
 				VideoAttractPath = savedInstanceState.GetString ("VideoAttractPath", "");
 				themeName = savedInstanceState.GetString ("themeName", "WHITE");
-				OpenShiftTimeText =savedInstanceState.GetString ("OpenShiftTimeText","");
+				marqueeMessage =savedInstanceState.GetString ("OpenShiftTimeText","");
 				music = savedInstanceState.GetBoolean ("music", false);
 				keepScrBright = savedInstanceState.GetBoolean ("keepScrBright", false);
 				isPurchased = savedInstanceState.GetBoolean (ExtraPurchasedEntityString, false);
@@ -126,7 +126,7 @@ namespace WeldaRix {
 			var position = (bool)VideoAttract.Tag ? VideoAttract.CurrentPosition : -1;
 			outState.PutString ("VideoAttractPath", VideoAttractPath);
 			outState.PutString ("themeName", themeName);
-			outState.PutString ("OpenShiftTimeText", OpenShiftTimeText);
+			outState.PutString ("OpenShiftTimeText", marqueeMessage);
 			outState.PutBoolean ("music", music);
 			outState.PutBoolean ("keepScrBright", keepScrBright);
 			outState.PutBoolean (ExtraPurchasedEntityString, isPurchased);
@@ -181,7 +181,7 @@ namespace WeldaRix {
 			textViewOpenShiftDate = FindViewById<TextView> (Resource.Id.textViewOpenShiftDate);
 			VideoAttract = FindViewById<VideoView> (Resource.Id.textView8);
 
-			textViewOpenShiftDate.Text = OpenShiftTimeText;
+			textViewOpenShiftDate.Text = marqueeMessage;
 			textViewOpenShiftDate.Selected = true;
 
 			if (System.IO.File.Exists (VideoAttractPath))

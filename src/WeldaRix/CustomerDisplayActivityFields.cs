@@ -7,10 +7,10 @@ namespace WeldaRix
     public static class CustomerDisplayActivityFields
     {
         public const string imagePath = "VideoAttractPath";
-        public const string background = "OpenShiftTimeText";
-        public const string textSize = "themeName";
-        public const string showBillNo = "music";
-        public const string cashbackEnable = "keepScrBright";
+        public const string marqueeMessage = "OpenShiftTimeText";
+        public const string themeName = "themeName";
+        public const string music = "music";
+        public const string keepScrBright = "keepScrBright";
         public const string upgradedApp = "isPurchased";
         public const string productId = "productId";
         public const string version = "version";

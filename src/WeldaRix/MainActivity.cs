@@ -31,10 +31,10 @@ namespace WeldaRix
         private long interestialStarted;
         private TableRow adView;
         private TextView hintMessage;
-        private TextView wBackgroundForTag;
-        private TextView textSizeToggle;
-        private CheckBox showLastBillNo;
-        private CheckBox cashbackEnabled;
+        private TextView marqueeMessageView;
+        private TextView themeNameView;
+        private CheckBox musicEnabled;
+        private CheckBox keepScrBrightEnabled;
 
 	    #endregion
 
@@ -103,12 +103,12 @@ namespace WeldaRix
 
             var intent = new Intent (this, typeof (CustomerDisplayActivity));
             intent.PutExtra (CustomerDisplayActivityFields.imagePath, hintMessage.Text);
-            intent.PutExtra (CustomerDisplayActivityFields.background, 
-                wBackgroundForTag.Tag == null ? string.Empty : wBackgroundForTag.Text);
-            intent.PutExtra (CustomerDisplayActivityFields.textSize, 
-                textSizeToggle.Text);
-            intent.PutExtra (CustomerDisplayActivityFields.showBillNo, showLastBillNo.Checked);
-            intent.PutExtra (CustomerDisplayActivityFields.cashbackEnable, cashbackEnabled.Checked);
+            intent.PutExtra (CustomerDisplayActivityFields.marqueeMessage, 
+                marqueeMessageView.Tag == null ? string.Empty : marqueeMessageView.Text);
+            intent.PutExtra (CustomerDisplayActivityFields.themeName, 
+                themeNameView.Text);
+            intent.PutExtra (CustomerDisplayActivityFields.music, musicEnabled.Checked);
+            intent.PutExtra (CustomerDisplayActivityFields.keepScrBright, keepScrBrightEnabled.Checked);
             intent.PutExtra (CustomerDisplayActivityFields.upgradedApp, isPurchased);
             StartActivity (intent);
         }
@@ -136,7 +136,7 @@ namespace WeldaRix
             editText.SetMinLines (3);
             editText.SetMaxLines (3);
             editText.SetLines (3);
-            editText.Text = wBackgroundForTag.Tag == null ? "" : wBackgroundForTag.Text;
+            editText.Text = marqueeMessageView.Tag == null ? "" : marqueeMessageView.Text;
 
             AlertDialog.Builder builder = new AlertDialog.Builder (this);
             builder.SetTitle (Resource.String.enter_message);
@@ -148,13 +148,13 @@ namespace WeldaRix
             });
             builder.SetPositiveButton (Resource.String.got_it, (d, a) => {
                 string message = editText.Text;
-                SaveSetting (CustomerDisplayActivityFields.background, message);
+                SaveSetting (CustomerDisplayActivityFields.marqueeMessage, message);
                 if (string.IsNullOrEmpty (message)) {
-                    wBackgroundForTag.Tag = null;
-                    wBackgroundForTag.Text = GetString (Resource.String.no_message);
+                    marqueeMessageView.Tag = null;
+                    marqueeMessageView.Text = GetString (Resource.String.no_message);
                 } else {
-                    wBackgroundForTag.Tag = message;
-                    wBackgroundForTag.Text = message;
+                    marqueeMessageView.Tag = message;
+                    marqueeMessageView.Text = message;
                 }
                 ToggleKeyboard (editText, false);
                 ((AlertDialog)d).Dismiss ();
@@ -165,7 +165,7 @@ namespace WeldaRix
             dialog.Window.SetSoftInputMode (SoftInput.StateAlwaysVisible);
         }
 
-        private void setBackground_Click (object sender, EventArgs e)
+        private void setTheme_Click (object sender, EventArgs e)
         {
             AlertDialog.Builder builder = new AlertDialog.Builder (this);
             builder.SetTitle (GetString (Resource.String.selectColor));
@@ -176,8 +176,8 @@ namespace WeldaRix
                         typeof (DisplayThemeType), 
                         event_args.Which.ToString ());
                     string colorName = Enum.GetName (typeof (DisplayThemeType), colorScheme);
-                    textSizeToggle.Text = colorName;
-                    SaveSetting (CustomerDisplayActivityFields.textSize, colorName);
+                    themeNameView.Text = colorName;
+                    SaveSetting (CustomerDisplayActivityFields.themeName, colorName);
                 }
             );
             builder.Show ();
@@ -189,18 +189,18 @@ namespace WeldaRix
             StartActivityForResult (intent, 1002);
         }
 
-        private void scrollCashbackEnabled_Click (object sender, EventArgs e)
+        private void scrollKeepScrBright_Click (object sender, EventArgs e)
         {
-            bool state = !cashbackEnabled.Checked;
-            cashbackEnabled.Checked = state;
-            SaveSetting (CustomerDisplayActivityFields.cashbackEnable, state);
+            bool state = !keepScrBrightEnabled.Checked;
+            keepScrBrightEnabled.Checked = state;
+            SaveSetting (CustomerDisplayActivityFields.keepScrBright, state);
         }
 
-        private void scrollShowLastBill_Click (object sender, EventArgs e)
+        private void scrollMusic_Click (object sender, EventArgs e)
         {
-            bool state = !showLastBillNo.Checked;
-            showLastBillNo.Checked = state;
-            SaveSetting (CustomerDisplayActivityFields.showBillNo, state);
+            bool state = !musicEnabled.Checked;
+            musicEnabled.Checked = state;
+            SaveSetting (CustomerDisplayActivityFields.music, state);
         }
         #endregion
 
@@ -295,45 +295,45 @@ namespace WeldaRix
             var setMessage = FindViewById<TableRow>(Resource.Id.scrollMessage);
             setMessage.Click += new EventHandler(setMessage_Click);
 
-            var setBackground = FindViewById<TableRow>(Resource.Id.scrollBackground);
-            setBackground.Click += new EventHandler(setBackground_Click);
+            var setTheme = FindViewById<TableRow>(Resource.Id.scrollBackground);
+            setTheme.Click += new EventHandler(setTheme_Click);
 
             adView = FindViewById<TableRow>(Resource.Id.adView);
             adView.Click += new EventHandler(upgrade_Click);
 
-            var scrollCashbackEnabled = FindViewById<TableRow>(Resource.Id.scrollRoundUp2);
-            scrollCashbackEnabled.Click += new EventHandler(scrollCashbackEnabled_Click);
+            var scrollKeepScrBright = FindViewById<TableRow>(Resource.Id.scrollRoundUp2);
+            scrollKeepScrBright.Click += new EventHandler(scrollKeepScrBright_Click);
 
-            var scrollShowLastBill = FindViewById<TableRow>(Resource.Id.scrollShowLastBill);
-            scrollShowLastBill.Click += new EventHandler(scrollShowLastBill_Click);
+            var scrollMusic = FindViewById<TableRow>(Resource.Id.scrollShowLastBill);
+            scrollMusic.Click += new EventHandler(scrollMusic_Click);
 
-            wBackgroundForTag = FindViewById<TextView>(Resource.Id.wBackgroundForTag);
-            textSizeToggle = FindViewById<TextView>(Resource.Id.textSizeToggle);
+            marqueeMessageView = FindViewById<TextView>(Resource.Id.wBackgroundForTag);
+            themeNameView = FindViewById<TextView>(Resource.Id.textSizeToggle);
             hintMessage = FindViewById<TextView>(Resource.Id.textView1);
 
-            cashbackEnabled = FindViewById<CheckBox>(Resource.Id.checkbox_Cashback);
-            showLastBillNo = FindViewById<CheckBox>(Resource.Id.checkbox_last_bill);
+            keepScrBrightEnabled = FindViewById<CheckBox>(Resource.Id.checkbox_Cashback);
+            musicEnabled = FindViewById<CheckBox>(Resource.Id.checkbox_last_bill);
 
             var pref = Preferences;
             
             string imagePath = pref.GetString (CustomerDisplayActivityFields.imagePath, "");
             SetWelcomMessage (imagePath);
             
-            string tag = pref.GetString (CustomerDisplayActivityFields.background, "");
+            string tag = pref.GetString (CustomerDisplayActivityFields.marqueeMessage, "");
             if (string.IsNullOrEmpty (tag))
             {
-                wBackgroundForTag.Tag = null;
-                wBackgroundForTag.Text = GetString(Resource.String.no_message);
+                marqueeMessageView.Tag = null;
+                marqueeMessageView.Text = GetString(Resource.String.no_message);
             }
             else
             {
-                wBackgroundForTag.Tag = tag;
-                wBackgroundForTag.Text = tag;
+                marqueeMessageView.Tag = tag;
+                marqueeMessageView.Text = tag;
             }
 
-            textSizeToggle.Text = pref.GetString (CustomerDisplayActivityFields.textSize, DisplayThemeType.GreenModern.ToString ());
-            showLastBillNo.Checked = pref.GetBoolean (CustomerDisplayActivityFields.showBillNo, false);
-            cashbackEnabled.Checked = pref.GetBoolean (CustomerDisplayActivityFields.cashbackEnable, false);
+            themeNameView.Text = pref.GetString (CustomerDisplayActivityFields.themeName, DisplayThemeType.GreenModern.ToString ());
+            musicEnabled.Checked = pref.GetBoolean (CustomerDisplayActivityFields.music, false);
+            keepScrBrightEnabled.Checked = pref.GetBoolean (CustomerDisplayActivityFields.keepScrBright, false);
 
             string version = pref.GetString (CustomerDisplayActivityFields.version, "");
             if (pref.GetString (CustomerDisplayActivityFields.pckName, "").Equals (string.Format (GetString (Resource.String.pck_Name), PackageName)) && version.Length > 0) {

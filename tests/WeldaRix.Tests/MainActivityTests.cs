@@ -60,14 +60,14 @@ namespace WeldaRix.Tests
 			Device.Do ("type editTextMessage Fresh bread today");
 			Device.Do ("button positive");
 			Assert.Equal ("Fresh bread today", Text ("wBackgroundForTag"));
-			Assert.Equal ("Fresh bread today", Settings.GetString (CustomerDisplayActivityFields.background, null));
+			Assert.Equal ("Fresh bread today", Settings.GetString (CustomerDisplayActivityFields.marqueeMessage, null));
 
 			Device.Do ("tap scrollMessage");
 			Assert.Equal ("Fresh bread today", Text ("editTextMessage"));
 			Device.Do ("type editTextMessage");
 			Device.Do ("button positive");
 			Assert.Equal ("No message", Text ("wBackgroundForTag"));
-			Assert.Equal ("", Settings.GetString (CustomerDisplayActivityFields.background, null));
+			Assert.Equal ("", Settings.GetString (CustomerDisplayActivityFields.marqueeMessage, null));
 			Assert.False (Device.KeyboardShown);
 		}
 
@@ -80,7 +80,7 @@ namespace WeldaRix.Tests
 			Device.Do ("item 3");
 
 			Assert.Equal ("GoldMuted", Text ("textSizeToggle"));
-			Assert.Equal ("GoldMuted", Settings.GetString (CustomerDisplayActivityFields.textSize, null));
+			Assert.Equal ("GoldMuted", Settings.GetString (CustomerDisplayActivityFields.themeName, null));
 		}
 
 		[Fact]
@@ -90,13 +90,13 @@ namespace WeldaRix.Tests
 			Device.Do ("tap scrollRoundUp2");
 			Device.Do ("tap scrollShowLastBill");
 			Assert.True (Device.Find<CheckBox> ("checkbox_Cashback").Checked);
-			Assert.True (Settings.GetBoolean (CustomerDisplayActivityFields.cashbackEnable, false));
+			Assert.True (Settings.GetBoolean (CustomerDisplayActivityFields.keepScrBright, false));
 			Assert.True (Device.Find<CheckBox> ("checkbox_last_bill").Checked);
-			Assert.True (Settings.GetBoolean (CustomerDisplayActivityFields.showBillNo, false));
+			Assert.True (Settings.GetBoolean (CustomerDisplayActivityFields.music, false));
 
 			Device.Do ("tap scrollShowLastBill");
 			Assert.False (Device.Find<CheckBox> ("checkbox_last_bill").Checked);
-			Assert.False (Settings.GetBoolean (CustomerDisplayActivityFields.showBillNo, true));
+			Assert.False (Settings.GetBoolean (CustomerDisplayActivityFields.music, true));
 		}
 
 		[Fact]
