@@ -230,7 +230,7 @@ namespace WeldaRix
 					return;
 				}
 
-				var hideMethod = inputMethodManager.HideSoftInputFromWindow(token.WindowToken, 0);
+				inputMethodManager.HideSoftInputFromWindow(token.WindowToken, 0);
 			}
 		}
 	}

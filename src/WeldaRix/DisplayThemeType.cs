@@ -1,11 +1,8 @@
-using System;
-
 namespace WeldaRix
 {
     /// <summary>
     /// GreenModern is zero, so an unset or default DisplayThemeType value selects it.
     /// </summary>
-    [Flags]
     public enum DisplayThemeType
     {
         GreenModern                         = 0,

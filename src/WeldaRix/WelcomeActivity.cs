@@ -169,7 +169,7 @@ namespace WeldaRix
                 if (position == activity.layouts.Length - 1)
                 {
                     // last page. make button text to GOT IT
-                    activity.btnNext.Text = ((Context)activity).GetString(Resource.String.start);
+                    activity.btnNext.Text = activity.GetString(Resource.String.start);
                     // The last slide hides Skip since Next now finishes the intro; going back
                     // restores it below.
                     activity.btnSkip.Visibility = Android.Views.ViewStates.Gone;
@@ -177,7 +177,7 @@ namespace WeldaRix
                 else
                 {
                     // still pages are left
-                    activity.btnNext.Text = ((Context)activity).GetString(Resource.String.next);
+                    activity.btnNext.Text = activity.GetString(Resource.String.next);
                     activity.btnSkip.Visibility = Android.Views.ViewStates.Visible;
                 }
             }
@@ -203,7 +203,7 @@ namespace WeldaRix
             public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
             {
                 Android.Views.View view;
-                layoutInflater = (LayoutInflater)((Context)activity).GetSystemService(Licensing.LicenseData.ReadPayloadString(5730));
+                layoutInflater = (LayoutInflater)activity.GetSystemService(Licensing.LicenseData.ReadPayloadString(5730));
 
                 // attachToRoot is false because the view is added to the container explicitly on
                 // the next line; the returned view is the key that IsViewFromObject and
