@@ -72,20 +72,20 @@ namespace WeldaRix {
 
 			if (savedInstanceState == null)
 			{
-				VideoAttractPath = Intent.Extras.GetString ("VideoAttractPath");
-				themeName = Intent.Extras.GetString ("themeName", "WHITE");
-				marqueeMessage =Intent.Extras.GetString ("OpenShiftTimeText");
-				music = Intent.Extras.GetBoolean ("music");
-				keepScrBright = Intent.Extras.GetBoolean ("keepScrBright");
+				VideoAttractPath = Intent.Extras.GetString (CustomerDisplayActivityFields.imagePath);
+				themeName = Intent.Extras.GetString (CustomerDisplayActivityFields.themeName, "WHITE");
+				marqueeMessage =Intent.Extras.GetString (CustomerDisplayActivityFields.marqueeMessage);
+				music = Intent.Extras.GetBoolean (CustomerDisplayActivityFields.music);
+				keepScrBright = Intent.Extras.GetBoolean (CustomerDisplayActivityFields.keepScrBright);
 				isPurchased = Intent.Extras.GetBoolean (ExtraPurchasedEntityString, false);
 				videoPosition = -1;
 			} else
 			{
-				VideoAttractPath = savedInstanceState.GetString ("VideoAttractPath", "");
-				themeName = savedInstanceState.GetString ("themeName", "WHITE");
-				marqueeMessage =savedInstanceState.GetString ("OpenShiftTimeText","");
-				music = savedInstanceState.GetBoolean ("music", false);
-				keepScrBright = savedInstanceState.GetBoolean ("keepScrBright", false);
+				VideoAttractPath = savedInstanceState.GetString (CustomerDisplayActivityFields.imagePath, "");
+				themeName = savedInstanceState.GetString (CustomerDisplayActivityFields.themeName, "WHITE");
+				marqueeMessage =savedInstanceState.GetString (CustomerDisplayActivityFields.marqueeMessage,"");
+				music = savedInstanceState.GetBoolean (CustomerDisplayActivityFields.music, false);
+				keepScrBright = savedInstanceState.GetBoolean (CustomerDisplayActivityFields.keepScrBright, false);
 				isPurchased = savedInstanceState.GetBoolean (ExtraPurchasedEntityString, false);
 				videoPosition = savedInstanceState.GetInt ("ml", -1);
 			}
@@ -124,11 +124,11 @@ namespace WeldaRix {
 			base.OnSaveInstanceState (outState);
 
 			var position = (bool)VideoAttract.Tag ? VideoAttract.CurrentPosition : -1;
-			outState.PutString ("VideoAttractPath", VideoAttractPath);
-			outState.PutString ("themeName", themeName);
-			outState.PutString ("OpenShiftTimeText", marqueeMessage);
-			outState.PutBoolean ("music", music);
-			outState.PutBoolean ("keepScrBright", keepScrBright);
+			outState.PutString (CustomerDisplayActivityFields.imagePath, VideoAttractPath);
+			outState.PutString (CustomerDisplayActivityFields.themeName, themeName);
+			outState.PutString (CustomerDisplayActivityFields.marqueeMessage, marqueeMessage);
+			outState.PutBoolean (CustomerDisplayActivityFields.music, music);
+			outState.PutBoolean (CustomerDisplayActivityFields.keepScrBright, keepScrBright);
 			outState.PutBoolean (ExtraPurchasedEntityString, isPurchased);
 			outState.PutInt ("ml", position);
 		}

@@ -2,7 +2,8 @@ namespace WeldaRix
 {
     /// <summary>
     /// The keys that MainActivity saves its settings under and hands to the other screens as
-    /// extras; the extras carry the names that CustomerDisplayActivity and AboutActivity read.
+    /// extras; CustomerDisplayActivity reads them and keeps them over a rotation, and AboutActivity
+    /// reads the purchase flag under the same name.
     /// </summary>
     public static class CustomerDisplayActivityFields
     {
